@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class boxScript : MonoBehaviour
+{
+    Vector3 thisPos;
+    // Start is called before the first frame update
+    void Start()
+    {
+        // The position is captured in Start. A reset moves the box back but leaves its velocity
+        // and rotation as they are.
+        thisPos = transform.position;
+        this.RegisterListener(EventID.OnResetRopladder, (param) => OnReset());
+
+    }
+    private void OnReset()
+    {
+        transform.position = thisPos;
+    }
+    private void OnDestroy()
+    {
+        this.RemoveEvent(EventID.OnResetRopladder, (param) => OnReset());
+    }
+}
