@@ -44,8 +44,37 @@ public enum EventID
 
     on_Spam_Click,
 
-    on_player_spam_click
+    on_player_spam_click,
 
+    OnChangeGold,
+    OnChangeSlot,
+    OnHand,
+    OnPlayerBlockBtnJump3,
+    OnPlayerChangeTouchScreen,
+    OnPlayerClickBuyedJumpType,
+    OnPlayerClickFs,
+    OnPlayerClickHelp2,
+    OnPlayerClickOKTutorial,
+    OnPlayerClickOutMenu,
+    OnPlayerClickTarget,
+    OnPlayerClickTichJump,
+    OnPlayerClickXChoosseJump,
+    OnPlayerClickXPnWeapon,
+    OnPlayerCollisionTargetHelp1,
+    OnPlayerCompletedTutorial,
+    OnPlayerDropitem,
+    OnPlayerNeedLockBtnStart,
+    OnPlayerNeedUnLockbtnX,
+    OnPlayerPlayIsGoodjob,
+    OnPlayerPointerUp,
+    OnPlayerRunInSlowmotion,
+    OnPlayerpressed,
+    OnSlowmotionOnKill,
+    OnSlowmotionOnStart,
+    OnbtnDailyRewardClick,
+    OnchangeNumberSpin,
+    OnplayerHitEnemy,
+    isActiveBlood
 }
 
 /// <summary>

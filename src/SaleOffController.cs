@@ -56,7 +56,7 @@ public class SaleOffController : MonoBehaviour
         }
 
         // On the first launch of the day the window start is stored, so later launches that day
-        // measure from it.
+        // measure from it, here and in Update.
         if (DevOne.LocalAnalytic.LocalAnalytic.Instance.logAppNumberInDay == 1)
         {
             LastTime = NowDayToSecond();
@@ -67,6 +67,7 @@ public class SaleOffController : MonoBehaviour
         }
         else
         {
+            lastTimeForUsing = LastTime;
             int timeForSale = GetTimeForSale(SaleIndex);
 
             int nowTime = NowDayToSecond();

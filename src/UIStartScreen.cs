@@ -121,12 +121,12 @@ public class UIStartScreen : MonoBehaviour {
 
     public void Adventure_Click()
     {
-        // Players not yet marked as played go straight to the parkour level list; the rest load
-        // the Tutorial scene.
+        // Players marked as having done the tutorial go straight to the parkour level list; the
+        // rest load the Tutorial scene.
         bool YES = StorageLocal.Instance.isPlayedBefore();
         
 
-        if (!YES)
+        if (YES)
         {
             HUDGameControl.instance.SoundBtn_Click();
             HUDGameControl.instance.BGbtn.SetActive(false);

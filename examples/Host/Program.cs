@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+// The start: registers the scenes, loads StartScene and runs typed commands from standard input.
+public static class Program
+{
+    public static void Main()
+    {
+        Engine.PlayerPrefsPath = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS") ?? "player.prefs";
+        Scenes.RegisterAll();
+        SceneManager.LoadScene("StartScene");
+        Engine.Step();
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            Console.WriteLine(Commands.Run(line));
+            if (Engine.QuitRequested || line.Trim() == "quit")
+            {
+                break;
+            }
+        }
+    }
+}

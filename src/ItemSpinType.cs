@@ -1,0 +1,11 @@
+/// <summary>
+/// What a lucky-wheel slot gives.
+/// </summary>
+public enum ItemSpinType
+{
+    Gold,
+    Item,
+    Lucky,
+    Skins,
+    TypeJump
+}
