@@ -221,8 +221,12 @@ public static class Commands
             return "no object named " + (go == null ? name : otherName);
         }
         Vector2 point = go.transform.position;
-        Engine.Send(go, "OnCollisionEnter2D", new Collision2D(other, new Vector2(speed, 0), point));
-        Engine.Send(other, "OnCollisionEnter2D", new Collision2D(go, new Vector2(-speed, 0), point));
+        // a contact begins, then stays for a physics step, as Unity reports it
+        foreach (string message in new[] { "OnCollisionEnter2D", "OnCollisionStay2D" })
+        {
+            Engine.Send(go, message, new Collision2D(other, new Vector2(speed, 0), point));
+            Engine.Send(other, message, new Collision2D(go, new Vector2(-speed, 0), point));
+        }
         Engine.Step();
         return "hit " + name + " with " + otherName + " at " + speed;
     }
@@ -317,6 +321,10 @@ public static class Commands
         foreach (KeyValuePair<GameObject, List<string>> p in parts.Where(p => p.Value.Count > 0 || IsPanelName(p.Key.name)))
         {
             sb.Append("  ").Append(p.Key.name).Append(": ").AppendLine(string.Join(" ", p.Value));
+        }
+        if (GUI.Labels.Count > 0)
+        {
+            sb.Append("  on screen: ").AppendLine(string.Join(" ", GUI.Labels));
         }
         sb.Append(Since("sounds", SoundManager.Played, ref soundsSeen, false));
         sb.Append(Since("ads", Advertisement.Shown, ref adsSeen, false));

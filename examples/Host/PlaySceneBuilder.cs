@@ -63,10 +63,10 @@ public static class PlaySceneBuilder
         mc.ListMap = Resources.LoadAll<GameObject>(StorageLocal.Instance.iskillerMode ? "killermode" : "map");
         km.numHealth = 2;
 
-        gc.SimulatorCanvas = Build.Obj(null, "SimulatorCanvas", false);
-        sim.SliderYforce = Build.Slider(gc.SimulatorCanvas, "SliderYforce", null, 5f);
-        sim.SliderXforce = Build.Slider(gc.SimulatorCanvas, "SliderXforce", null, 10f);
-        sim.SliderDistance = Build.Slider(gc.SimulatorCanvas, "SliderDistance", null, 20f);
+        gc.SimulatorCanvas = Build.Obj(null, "SimulatorPanel", false);
+        sim.SliderYforce = SimSlider(gc.SimulatorCanvas, "SliderYforce", 5f);
+        sim.SliderXforce = SimSlider(gc.SimulatorCanvas, "SliderXforce", 10f);
+        sim.SliderDistance = SimSlider(gc.SimulatorCanvas, "SliderDistance", 20f);
         Build.Button(gc.SimulatorCanvas, "btnSimulate", sim.Action_Click);
 
         GameObject canvas = Build.Obj(null, "Canvas");
@@ -256,6 +256,15 @@ public static class PlaySceneBuilder
         ui.CountinPanel.AddComponent<ContinuePanelEvent>();
     }
 
+    // a simulator slider over 0..100 (forces and the launch distance)
+    static Slider SimSlider(GameObject parent, string name, float value)
+    {
+        Slider s = Build.Slider(parent, name, null);
+        s.maxValue = 100;
+        s.value = value;
+        return s;
+    }
+
     static TweenPosition Tween(GameObject go, Vector3 from, Vector3 to)
     {
         TweenPosition t = go.AddComponent<TweenPosition>();
@@ -284,8 +293,8 @@ public static class PlaySceneBuilder
         ctrl.pnHelp2 = Build.Panel(pn, "pnHelp2", false);
         Build.Button(ctrl.pnHelp2, "btnOkHelp2", ctrl.OkHelp2_Click);
         ctrl.pnHelp3 = Build.Panel(canvas, "pnHelp3", false);
-        ctrl.pnHelp3.AddComponent<UITutorial_ChooseJumped>().UITutorialImgHelp = Build.Obj(ctrl.pnHelp3, "ImgHelp");
-        GameObject imgHelp = ctrl.pnHelp3.GetComponent<UITutorial_ChooseJumped>().UITutorialImgHelp;
+        GameObject imgHelp = Build.Obj(ctrl.pnHelp3, "ImgHelp");
+        ctrl.pnHelp3.AddComponent<UITutorial_ChooseJumped>().UITutorialImgHelp = imgHelp;
         imgHelp.AddComponent<Animator>();
         UITutorial_ImgHelp_Animation help = imgHelp.AddComponent<UITutorial_ImgHelp_Animation>();
         help.Clock = Build.Obj(imgHelp, "Clock", false);

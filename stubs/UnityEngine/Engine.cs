@@ -398,7 +398,6 @@ namespace UnityEngine
         {
             string text = where + ": " + e.GetType().Name + ": " + e.Message + " " + (e.StackTrace ?? string.Empty).Split('\n').FirstOrDefault()?.Trim();
             Errors.Add(text);
-            Console.Error.WriteLine(text);
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)

@@ -117,7 +117,6 @@ namespace UnityEngine
         public static void LogError(object message)
         {
             Engine.Errors.Add(Convert.ToString(message));
-            Console.Error.WriteLine(message);
         }
     }
 
