@@ -138,7 +138,7 @@ public class PlaySceneTests
             int sounds = SoundManager.Played.Count;
             game.Do("hit Head Ground 40");
             Assert.Contains(SoundManager.Played.Skip(sounds), s => s.StartsWith("99"));
-            Assert.True(Game.Find("Head").transform.Find("SpriteChange").gameObject.activeSelf);
+            Assert.True(Game.Find("Head").transform.GetChild(0).gameObject.activeSelf);
             Assert.Contains(Play.Of<ObjectPool>().ListObjects[0].ListGameObjectPooleds, b => b.activeSelf);
             Assert.False(Play.Shown("RestartPanel"));
             game.Do("wait 3.5");

@@ -86,10 +86,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled
-        {
-            get { return _enabled && _go.activeInHierarchy; }
-        }
     }
 
     public class MonoBehaviour : Behaviour
@@ -101,19 +97,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Engine.StartCoroutine(this, routine);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-            {
-                routine._done = true;
-            }
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.StopCoroutines(this);
         }
 
         public static void print(object message)
@@ -164,11 +147,5 @@ namespace UnityEngine
             get { return true; }
         }
 
-        public float progress
-        {
-            get { return 1f; }
-        }
-
-        public bool allowSceneActivation = true;
     }
 }

@@ -106,8 +106,7 @@ namespace UnityEngine
             Input._down = Input._requestedDown;
             Time.unscaledDeltaTime = realSeconds;
             Time.realtimeSinceStartup += realSeconds;
-            Time.unscaledTime += realSeconds;
-            Time._frameDelta = Math.Min(realSeconds, Time.maximumDeltaTime) * Time.timeScale;
+            Time._frameDelta = Math.Min(realSeconds, 1f / 3) * Time.timeScale;
             Time.time += Time._frameDelta;
             RunStarts();
             _fixedAccumulator += Time._frameDelta;
@@ -190,7 +189,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs a builder with Awake/OnEnable held back until it returns, then runs them in creation order.</summary>
-        public static void Build(Action build)
+        static void Build(Action build)
         {
             List<MonoBehaviour> outer = _deferred;
             _deferred = new List<MonoBehaviour>();

@@ -16,17 +16,8 @@ namespace UnityEngine
     public enum RigidbodyConstraints2D
     {
         None = 0,
-        FreezePositionX = 1,
-        FreezePositionY = 2,
         FreezePosition = 3,
-        FreezeRotation = 4,
-        FreezeAll = 7
-    }
-
-    public enum ForceMode2D
-    {
-        Force,
-        Impulse
+        FreezeRotation = 4
     }
 
     public class Rigidbody2D : Component
@@ -39,29 +30,29 @@ namespace UnityEngine
         public RigidbodyType2D bodyType = RigidbodyType2D.Dynamic;
         public RigidbodyConstraints2D constraints;
 
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
+        public void AddForce(Vector2 force)
         {
             if (bodyType == RigidbodyType2D.Dynamic)
             {
-                velocity += force * (mode == ForceMode2D.Force ? Time.fixedDeltaTime : 1f) / mass;
+                velocity += force * Time.fixedDeltaTime / mass;
             }
         }
 
-        public void AddRelativeForce(Vector2 relativeForce, ForceMode2D mode = ForceMode2D.Force)
+        public void AddRelativeForce(Vector2 relativeForce)
         {
-            AddForce(transform.rotation * (Vector3)relativeForce, mode);
+            AddForce(transform.rotation * (Vector3)relativeForce);
         }
 
-        public void AddForceAtPosition(Vector2 force, Vector2 position, ForceMode2D mode = ForceMode2D.Force)
+        public void AddForceAtPosition(Vector2 force, Vector2 position)
         {
-            AddForce(force, mode);
+            AddForce(force);
         }
 
-        public void AddTorque(float torque, ForceMode2D mode = ForceMode2D.Force)
+        public void AddTorque(float torque)
         {
             if (bodyType == RigidbodyType2D.Dynamic && (constraints & RigidbodyConstraints2D.FreezeRotation) == 0)
             {
-                angularVelocity += torque * (mode == ForceMode2D.Force ? Time.fixedDeltaTime : 1f) / inertia;
+                angularVelocity += torque * Time.fixedDeltaTime / inertia;
             }
         }
     }
@@ -73,7 +64,6 @@ namespace UnityEngine
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size = Vector2.one;
     }
 
     public class CircleCollider2D : Collider2D
@@ -97,14 +87,12 @@ namespace UnityEngine
     public class AnchoredJoint2D : Joint2D
     {
         public Vector2 anchor;
-        public Vector2 connectedAnchor;
         public bool autoConfigureConnectedAnchor = true;
     }
 
     public class HingeJoint2D : AnchoredJoint2D
     {
         public JointAngleLimits2D limits;
-        public bool useLimits;
     }
 
     public class FixedJoint2D : AnchoredJoint2D

@@ -40,7 +40,6 @@ namespace UnityEngine
     public enum AnimatorUpdateMode
     {
         Normal,
-        AnimatePhysics,
         UnscaledTime
     }
 
@@ -53,12 +52,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value)
         {
             _bools[name] = value;
-        }
-
-        public bool GetBool(string name)
-        {
-            bool v;
-            return _bools.TryGetValue(name, out v) && v;
         }
 
         public void Rebind()

@@ -10,9 +10,7 @@ namespace UnityEngine
         internal static float _frameDelta;
         public static float timeScale = 1f;
         public static float fixedDeltaTime = 0.02f;
-        public static float maximumDeltaTime = 0.3333333f;
         public static float time;
-        public static float unscaledTime;
         public static float unscaledDeltaTime;
         public static float realtimeSinceStartup;
 
@@ -22,17 +20,12 @@ namespace UnityEngine
             get { return Engine._inFixedUpdate ? fixedDeltaTime : _frameDelta; }
         }
 
-        public static int frameCount
-        {
-            get { return Engine._frame; }
-        }
-
         internal static void Reset()
         {
             _frameDelta = 0;
             timeScale = 1f;
             fixedDeltaTime = 0.02f;
-            time = unscaledTime = unscaledDeltaTime = realtimeSinceStartup = 0;
+            time = unscaledDeltaTime = realtimeSinceStartup = 0;
         }
     }
 
@@ -138,15 +131,7 @@ namespace UnityEngine
 
     public enum TextAnchor
     {
-        UpperLeft,
-        UpperCenter,
-        UpperRight,
-        MiddleLeft,
-        MiddleCenter,
-        MiddleRight,
-        LowerLeft,
-        LowerCenter,
-        LowerRight
+        UpperLeft
     }
 
     public class GUIStyleState

@@ -39,11 +39,6 @@ namespace UnityEngine
             return new List<Transform>(_children).GetEnumerator();
         }
 
-        public Transform Find(string n)
-        {
-            return _children.Find(c => c.name == n);
-        }
-
         public Vector3 lossyScale
         {
             get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); }
@@ -65,12 +60,6 @@ namespace UnityEngine
         {
             get { return rotation.eulerAngles; }
             set { rotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
         }
 
         public Vector3 TransformPoint(Vector3 p)
