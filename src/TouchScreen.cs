@@ -1,8 +1,9 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Full-screen touch area. Before aiming, a press and a release charge and launch the run; while
-/// Cantouch is set, a press and a release pick the jump direction.
+/// Full-screen touch area. Before aiming, a press and a release charge and launch the run (outside the
+/// Tutorial, where the start button does it); while Cantouch is set, a press and a release pick the jump direction.
 /// </summary>
 public class TouchScreen : MonoBehaviour
 {
@@ -11,16 +12,22 @@ public class TouchScreen : MonoBehaviour
     public bool isChoosseDieced;
     public Vector3 _Direction;
     UIGameController _UIGameController;
+    bool isTutorial;
 
     void Start()
     {
         _UIGameController = FindObjectOfType<UIGameController>();
+        isTutorial = SceneManager.GetActiveScene().name == "Tutorial";
     }
 
     void Update()
     {
         if (!Cantouch)
         {
+            if (isTutorial)
+            {
+                return;
+            }
             if (Input.GetMouseButtonDown(0))
             {
                 _UIGameController.PointerDown_Click();

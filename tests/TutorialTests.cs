@@ -26,6 +26,10 @@ public class TutorialTests
                 Assert.EndsWith("(" + n + " / 3)", Play.Text("txtTop"));
                 game.Do("click btnGoodJobOk");
             }
+            // With the start button locked, a touch on the screen neither charges nor launches.
+            game.Do("touch 960 540 0.4");
+            Assert.True(Play.Shown("pnHelp2"));
+            Assert.True(Play.Of<UIGameController>().CanPress);
             game.Do("click btnOkHelp2", "click btnBonusOk");
             Assert.Equal(500, StorageLocal.Instance.getGold());
             game.Do("click btnChooseJump", "click Wounded", "click btnBuy", "drag Wounded JumpSlot3", "click btnJumpClose", "click Jump3");

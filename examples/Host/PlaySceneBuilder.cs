@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Singleton;
 using Com.LuisPedroFonseca.ProCamera2D;
 using UnityEngine;
 using UnityEngine.UI;
@@ -60,7 +59,7 @@ public static class PlaySceneBuilder
         pm.PlayerPref = PlayAssets.Player;
         pm.StartPoint = startPoint.transform;
         // the inspector list; AllMapLoaded (from StartScene) replaces it with the chosen mode's maps
-        mc.ListMap = Resources.LoadAll<GameObject>(StorageLocal.Instance.iskillerMode ? "killermode" : "map");
+        mc.ListMap = Resources.LoadAll<GameObject>("map");
         km.numHealth = 2;
 
         gc.SimulatorCanvas = Build.Obj(null, "SimulatorPanel", false);
@@ -279,7 +278,8 @@ public static class PlaySceneBuilder
         GameObject btnItem, GameObject btnChooseJump, GameObject btnJumpClose, GameObject dropSlot)
     {
         // a second touch area, handed to UIGameController once the third jump is picked; it starts
-        // inactive, as the main TouchScreen must aim the first rounds (see the report)
+        // inactive, or PlayerController (which takes the first TouchScreen it finds) would read this
+        // one, switched off by the tutorial's block of the third jump, and never aim
         GameObject touch2 = Build.Obj(canvas, "TutorialTouchScreen", false, "TouchScreen");
         touch2.AddComponent<TouchScreen>();
         touch2.AddComponent<CircleCollider2D>();

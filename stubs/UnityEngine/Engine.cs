@@ -27,7 +27,6 @@ namespace UnityEngine
         internal static int _frame;
 
         public static readonly List<string> Errors = new List<string>();
-        public static readonly List<string> Logs = new List<string>();
         public static bool QuitRequested { get; internal set; }
 
         public static string PlayerPrefsPath
@@ -67,12 +66,6 @@ namespace UnityEngine
         {
             Input._requestedDown = down;
             Input.mousePosition = screenPos;
-        }
-
-        public static void SetScreen(int width, int height)
-        {
-            Screen._width = width;
-            Screen._height = height;
         }
 
         public static void Send(GameObject target, string message, object arg)
@@ -166,9 +159,7 @@ namespace UnityEngine
             Screen._height = 1080;
             QuitRequested = false;
             Errors.Clear();
-            Logs.Clear();
             GUI._labels.Clear();
-            Random._random = new System.Random(0);
             PlayerPrefs.Reload();
         }
 
@@ -696,27 +687,6 @@ namespace UnityEngine
                     copy.Add(MapValue(item, map));
                 }
                 return copy;
-            }
-            if (value is IDictionary dictionary)
-            {
-                IDictionary copy = (IDictionary)Activator.CreateInstance(type);
-                foreach (DictionaryEntry e in dictionary)
-                {
-                    copy[e.Key] = MapValue(e.Value, map);
-                }
-                return copy;
-            }
-            if (value is Delegate d)
-            {
-                Delegate result = null;
-                foreach (Delegate single in d.GetInvocationList())
-                {
-                    object target;
-                    Delegate rebound = single.Target != null && map.TryGetValue(single.Target, out target)
-                        ? Delegate.CreateDelegate(single.GetType(), target, single.Method) : single;
-                    result = Delegate.Combine(result, rebound);
-                }
-                return result;
             }
             if (type.IsSerializable && !(type.Namespace ?? string.Empty).StartsWith("System"))
             {

@@ -149,10 +149,5 @@ namespace UnityEngine
         {
             return _assets.Where(a => a.Key == path || a.Key.StartsWith(path + "/")).Select(a => a.Value).OfType<T>().ToArray();
         }
-
-        public static T Load<T>(string path) where T : Object
-        {
-            return _assets.Where(a => a.Key == path).Select(a => a.Value).OfType<T>().FirstOrDefault();
-        }
     }
 }

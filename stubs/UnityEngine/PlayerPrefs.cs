@@ -88,12 +88,6 @@ namespace UnityEngine
             Save();
         }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Save();
-        }
-
         public static void Save()
         {
             File.WriteAllText(Engine.PlayerPrefsPath, JsonSerializer.Serialize(Values));

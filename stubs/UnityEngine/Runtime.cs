@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's runtime services: Time, Input, Screen, Application, Debug, Random, the GUI label
-// and TextAnchor. Frames, mouse and screen size are what the host (examples/Host) sets through UnityEngine.Engine.
+// and TextAnchor. Frames and the mouse are what the host (examples/Host) sets through UnityEngine.Engine.
 using System;
 using System.Collections.Generic;
 
@@ -99,12 +99,10 @@ namespace UnityEngine
     {
         public static void Log(object message)
         {
-            Engine.Logs.Add(Convert.ToString(message));
         }
 
         public static void LogWarning(object message)
         {
-            Engine.Logs.Add(Convert.ToString(message));
         }
 
         public static void LogError(object message)
@@ -115,7 +113,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        internal static System.Random _random = new System.Random(0);
+        internal static System.Random _random = new System.Random();
 
         /// <summary>The int form excludes max, as in Unity.</summary>
         public static int Range(int min, int max)
