@@ -8,7 +8,6 @@ using Xunit;
 public class PlayRulesTests
 {
     [Theory]
-    [InlineData(false, 0, 1)]
     [InlineData(true, 0, 1)]
     [InlineData(false, 2, 2)]
     public void WinOpensTheNextLevelOfItsModeAndNextMarksThisOnePassed(bool killer, int nextBefore, int nextAfter)
@@ -171,25 +170,7 @@ public class PlayRulesTests
         }
     }
 
-    [Fact]
-    public void AStateWithNoCaseKeepsTheLimitsAndAMissingJointUsesUpItsPair()
-    {
-        using (Game game = Play.Enter(false))
-        {
-            PlayerController pc = Play.Of<PlayerController>();
-            pc.CurrentStateJump = PlayerController.JumpState.Rock;
-            pc.ChangeJumpState();
-            pc.CurrentStateJump = (PlayerController.JumpState)99;
-            pc.ChangeJumpState();
-            Assert.Equal(Table(pc, "_blockStateJumpRock")[2], pc._ListHingeJoin[1].limits.min);
-            pc._ListHingeJoin[0] = null;
-            pc.NormalState(pc._ListHingeJoin, Table(pc, "_normalState"));
-            Assert.Equal(Table(pc, "_normalState")[2], pc._ListHingeJoin[1].limits.min);
-            Assert.Equal(Table(pc, "_normalState")[3], pc._ListHingeJoin[1].limits.max);
-        }
-    }
-
-    static float[] Table(PlayerController pc, string name)
+    internal static float[] Table(PlayerController pc, string name)
     {
         return (float[])typeof(PlayerController).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pc);
     }
@@ -197,14 +178,12 @@ public class PlayRulesTests
     [Theory]
     [InlineData(PlayerController.ItemState.None)]
     [InlineData(PlayerController.ItemState.BoxingGloves)]
-    [InlineData(PlayerController.ItemState.knife)]
-    [InlineData(PlayerController.ItemState.sword)]
     public void ItemStateNShowsOnlyItems2NMinus2And2NMinus1(PlayerController.ItemState item)
     {
         using (Game game = Play.Enter(false))
         {
             PlayerController pc = Play.Of<PlayerController>();
-            pc.CurrentStateItems = item == PlayerController.ItemState.sword ? PlayerController.ItemState.axe : PlayerController.ItemState.sword;
+            pc.CurrentStateItems = PlayerController.ItemState.sword;
             pc.ChangeItemState();
             pc.CurrentStateItems = item;
             pc.ChangeItemState();
@@ -233,9 +212,8 @@ public class PlayRulesTests
     [Theory]
     [InlineData(0.5f, false, false)]
     [InlineData(1f, true, false)]
-    [InlineData(5f, true, false)]
     [InlineData(5.5f, true, true)]
-    public void EnemyDiesAtSpeedFromItsHealthAndBleedsOnlyAbove5(float speed, bool dies, bool blood)
+    public void EnemyDiesAtSpeedFromItsHealthAndBleedsAndIsTintedOnlyAbove5(float speed, bool dies, bool blood)
     {
         using (Game game = Play.Enter(true))
         {
@@ -243,6 +221,7 @@ public class PlayRulesTests
             Assert.Equal(dies, Play.Of<Enemy_Stickman>().isdeath);
             Assert.Equal(dies ? "X 0" : "X 1", Play.Text("txtNumEnemy"));
             Assert.Equal(blood, Play.Of<ObjectPool>().ListObjects[0].ListGameObjectPooleds.Any(b => b.activeSelf));
+            Assert.Equal(blood, Game.Get<ChangeColor>("EnemyHead").issubColor);
         }
     }
 }

@@ -80,6 +80,7 @@ public class PlaySceneTests
         {
             game.Do("hold btnStart 0.4", "wait 2.8", "enter PlayerBody SLOWMOTION");
             Assert.Equal(0.075f, Time.timeScale, 3);
+            Assert.Equal(15f, Camera.main.orthographicSize);
             Assert.True(Play.Of<TouchScreen>().Cantouch);
             game.Do("touch 1500 800", "wait 0.2");
             PlayerController pc = Play.Of<PlayerController>();
@@ -96,13 +97,20 @@ public class PlaySceneTests
     {
         using (Game game = Play.Enter(false, 1000))
         {
-            game.Do("click btnChooseJump", "click Rock", "click btnBuy", "drag Rock JumpSlot1", "click btnJumpClose", "click Jump1");
+            game.Do("click btnChooseJump", "drag Rock JumpSlot1");
+            Assert.Null(Game.Get<Slot>("JumpSlot1").item);
+            game.Do("click Rock", "click btnBuy", "drag Rock JumpSlot1", "click btnJumpClose", "click Jump1");
             Assert.Equal(850, StorageLocal.Instance.getGold());
             Assert.Equal(1, StorageLocal.Instance.GetIdJumpBuyed("Rock"));
             Assert.False(Play.Shown("PanelChooseJump"));
             Assert.Equal(PlayerController.JumpState.Rock, Play.Of<PlayerController>().CurrentStateJump);
             Assert.Equal(PlayerController.JumpState.Rock, StorageLocal.Instance._JumpPlayerChoosed);
             Assert.Equal("Rock", Game.Get<Image>("Jump1").sprite.name);
+            game.Do(Play.Launch);
+            PlayerController pc = Play.Of<PlayerController>();
+            float[] rock = PlayRulesTests.Table(pc, "_blockStateJumpRock");
+            Assert.Equal(rock[2], pc._ListHingeJoin[1].limits.min);
+            Assert.Equal(rock[3], pc._ListHingeJoin[1].limits.max);
         }
     }
 
@@ -129,17 +137,19 @@ public class PlaySceneTests
         }
     }
 
-    [Fact]
-    public void HardHitSoundsFlashesBleedsAndLeadsToTheRestartPanel()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void HardHitSoundsFlashesBleedsAndLeadsToTheRestartPanel(bool blood)
     {
-        using (Game game = Play.Enter(false))
+        using (Game game = Play.Enter(false, 0, 1, () => PlayerPrefs.SetInt("EFFECT_BLOOD", blood ? 1 : 0)))
         {
             game.Do(Play.Launch);
             int sounds = SoundManager.Played.Count;
             game.Do("hit Head Ground 40");
             Assert.Contains(SoundManager.Played.Skip(sounds), s => s.StartsWith("99"));
             Assert.True(Game.Find("Head").transform.GetChild(0).gameObject.activeSelf);
-            Assert.Contains(Play.Of<ObjectPool>().ListObjects[0].ListGameObjectPooleds, b => b.activeSelf);
+            Assert.Equal(blood, Play.Of<ObjectPool>().ListObjects[0].ListGameObjectPooleds.Any(b => b.activeSelf));
             Assert.False(Play.Shown("RestartPanel"));
             game.Do("wait 3.5");
             Assert.Contains("lose", SoundManager.Played.Skip(sounds));
@@ -175,9 +185,12 @@ public class PlaySceneTests
             game.Do("hit Head Ground 40", "wait 3.5", "click btnRestart");
             Assert.Empty(Advertisement.Shown);
             game.Do(Play.Launch);
-            GameObject box = Game.Find("Box");
-            Vector3 boxAt = box.transform.position;
-            box.transform.position = boxAt + new Vector3(3, 0, 0);
+            GameObject[] moved = { Game.Find("Box"), Game.Find("Stone"), Game.Find("RopeLadderRope3") };
+            Vector3[] at = moved.Select(o => o.transform.position).ToArray();
+            foreach (GameObject o in moved)
+            {
+                o.transform.position += new Vector3(3, 0, 0);
+            }
             PlayerController old = Play.Of<PlayerController>();
             game.Do("hit Head Ground 40", "wait 3.5", "click btnRestart");
             Assert.Single(Advertisement.Shown);
@@ -185,7 +198,7 @@ public class PlaySceneTests
             Assert.NotSame(old, pc);
             Assert.False(pc.isjumped);
             Assert.Equal(0f, pc.transform.root.position.x);
-            Assert.Equal(boxAt, box.transform.position);
+            Assert.Equal(at, moved.Select(o => o.transform.position));
             Assert.False(Play.Shown("RestartPanel"));
         }
     }

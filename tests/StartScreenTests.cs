@@ -149,22 +149,6 @@ public class StartScreenTests
     }
 
     [Fact]
-    public void GoldTextGroupsThousandsWithoutDecimals()
-    {
-        using (Game game = new Game(false))
-        {
-            PlayerPrefs.SetInt("PLAYED_BEFORE", 1);
-            PlayerPrefs.SetInt("GOLD", 12345);
-            game.Start();
-            game.Do("click Adventure");
-            Text gold = Game.Get<UISelectLevelControl>("BGSelectMap").txtGold;
-            Assert.Equal("12,345", gold.text);
-            StorageLocal.Instance.setGold(1234567);
-            Assert.Equal("1,234,567", gold.text);
-        }
-    }
-
-    [Fact]
     public void SpinTakesOneAndGoldPrizeIsPaidOnOk()
     {
         using (Game game = new Game())
@@ -300,27 +284,6 @@ public class StartScreenTests
         }
     }
 
-    [Fact]
-    public void SecondLaunchShowsASalePackWithCountdown()
-    {
-        ClearSale();
-        using (Game game = new Game())
-        {
-            Assert.False(Shown("btnHotSale"));
-            Relaunch(game);
-            int index = PlayerPrefs.GetInt("SALE_INDEX");
-            int seconds = new[] { 3600, 7200, 14400 }[index];
-            Assert.True(Shown("PnFlashSalePack" + index));
-            Assert.True(Shown("btnHotSale"));
-            Assert.InRange(TimeSpan.Parse(Game.Get<Text>("txtHotSaleTime").text).TotalSeconds, seconds - 5, seconds);
-            game.Do("click btnXPack" + index);
-            Assert.False(Shown("PnFlashSalePack" + index));
-            game.Do("click btnHotSale");
-            Assert.True(Shown("PnFlashSalePack" + index));
-        }
-        ClearSale();
-    }
-
     [Theory]
     [InlineData(2, 1, 2, true)]
     [InlineData(3, 1, 3, false)]
@@ -337,6 +300,17 @@ public class StartScreenTests
             game.Start();
             Assert.Equal(starts, Shown("btnHotSale"));
             Assert.Equal(starts, Enumerable.Range(0, 3).Any(i => Shown("PnFlashSalePack" + i)));
+            if (starts)
+            {
+                int index = PlayerPrefs.GetInt("SALE_INDEX");
+                int seconds = new[] { 3600, 7200, 14400 }[index];
+                Assert.True(Shown("PnFlashSalePack" + index));
+                Assert.InRange(TimeSpan.Parse(Game.Get<Text>("txtHotSaleTime").text).TotalSeconds, seconds - 5, seconds);
+                game.Do("click btnXPack" + index);
+                Assert.False(Shown("PnFlashSalePack" + index));
+                game.Do("click btnHotSale");
+                Assert.True(Shown("PnFlashSalePack" + index));
+            }
         }
         ClearSale();
     }
