@@ -7,7 +7,6 @@ public static class Program
 {
     public static void Main()
     {
-        Engine.PlayerPrefsPath = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS") ?? "player.prefs";
         Scenes.RegisterAll();
         SceneManager.LoadScene("StartScene");
         Engine.Step();

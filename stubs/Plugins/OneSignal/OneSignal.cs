@@ -3,15 +3,13 @@ public class OneSignal
 {
     public enum OSInFocusDisplayOption
     {
-        None,
-        InAppAlert,
         Notification
     }
 
     public delegate void NotificationOpened(OSNotificationOpenedResult result);
 
     public static bool Initialized;
-    public static OSInFocusDisplayOption inFocusDisplayType = OSInFocusDisplayOption.InAppAlert;
+    public static OSInFocusDisplayOption inFocusDisplayType;
 
     public static OneSignalBuilder StartInit(string appId)
     {

@@ -4,8 +4,6 @@ namespace Com.LuisPedroFonseca.ProCamera2D
     public enum EaseType
     {
         Linear,
-        EaseIn,
-        EaseOut,
-        EaseInOut
+        EaseOut
     }
 }
