@@ -59,7 +59,7 @@ public class BufferComponent : MonoBehaviour
 
         // Pushes this bumper's own Rigidbody2D upward at a point 3 units left of its centre, which
         // also adds spin.
-        GetComponent<Rigidbody2D>().AddForceAtPosition(new Vector2(gameObject.transform.position.x - 3, gameObject.transform.position.y), Vector2.up * (force));
+        GetComponent<Rigidbody2D>().AddForceAtPosition(Vector2.up * (force), new Vector2(gameObject.transform.position.x - 3, gameObject.transform.position.y));
 
         yield return new WaitForSeconds(time);
 

@@ -3,17 +3,19 @@ using UnityEngine;
 public class Circle_Stone : MonoBehaviour
 {
     Vector3 _StonePos;
+    System.Action<object> _OnResetListener;
     // Start is called before the first frame update
     void Start()
     {
         _StonePos = transform.position;
         // The stone starts static. Something else must switch it to dynamic before it moves.
         GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
-        this.RegisterListener(EventID.OnResetRopladder, (param) => OnReset());
+        _OnResetListener = (param) => OnReset();
+        this.RegisterListener(EventID.OnResetRopladder, _OnResetListener);
     }
     private void OnDestroy()
     {
-        this.RemoveEvent(EventID.OnResetRopladder, (param) => OnReset());
+        this.RemoveEvent(EventID.OnResetRopladder, _OnResetListener);
     }
     private void OnReset()
     {

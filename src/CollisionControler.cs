@@ -36,17 +36,17 @@ public class CollisionControler : MonoBehaviour
     bool isInstantHit=false;
     int numCoundAdd = 0;
     bool isLockBuffer=false;
+    System.Action<object> _OnBloodListener;
     void Awake()
     {
         // Layer 8 only until the first jump; Update then switches to layer 9.
         this.gameObject.layer = 8;
-        // The handler is a new lambda here and another new lambda in OnDestroy, so the removal is
-        // handed a different delegate instance from the one registered.
-        this.RegisterListener(EventID.isActiveBlood, (param) => OnPostEvent((bool)param));
+        _OnBloodListener = (param) => OnPostEvent((bool)param);
+        this.RegisterListener(EventID.isActiveBlood, _OnBloodListener);
     }
     void OnDestroy()
     {
-        this.RemoveEvent(EventID.isActiveBlood, (param) => OnPostEvent((bool)param));
+        this.RemoveEvent(EventID.isActiveBlood, _OnBloodListener);
     }
     void Start()
     {
@@ -201,10 +201,8 @@ public class CollisionControler : MonoBehaviour
                 }
             }
         }
-        else
+        else if (!isSounded)
         {
-            // On Buffer_2 the delay restarts on every contact step, with no isSounded check before
-            // it.
             this.StartCoroutine(DelayIsSouned(1.5f));
             if (delta > 100 && delta < 400)
             {
@@ -236,6 +234,12 @@ public class CollisionControler : MonoBehaviour
         isLockBuffer = true;
         yield return new WaitForSeconds(1.5f);
         isLockBuffer = false;
+    }
+    IEnumerator DelayLockCollision()
+    {
+        isLockCollision = true;
+        yield return new WaitForSeconds(1.5f);
+        isLockCollision = false;
     }
     void OnCollisionExit2D(Collision2D collision)
     {
@@ -362,11 +366,10 @@ public class CollisionControler : MonoBehaviour
         }
         else if (collision.gameObject.CompareTag("EnemyComponent"))
         {
-            // isLockCollision is never set back to false in this class, so only the first enemy
-            // contact does anything.
+            // isLockCollision ignores repeat enemy hits for 1.5 s.
             if (!isLockCollision)
             {
-                this.isLockCollision = true;
+                StartCoroutine(DelayLockCollision());
                 Enemy_stickman_component _enemy = collision.gameObject.GetComponent<Enemy_stickman_component>();
                 // The enemy's damaged flag makes sure each enemy is pushed and counted only once.
                 if (!_enemy.GetisDamed())
@@ -395,9 +398,9 @@ public class CollisionControler : MonoBehaviour
         {
             // Clears the player's velocity before the push, so the force acts from rest.
             this._PlayerControl._RigiPlayer.velocity = Vector2.zero;
-            var deltax = collision.transform.position - gameObject.transform.position;
-            // Adds force along the player-to-hazard offset scaled by 1000, so the push points
-            // toward the hazard.
+            var deltax = gameObject.transform.position - collision.transform.position;
+            // Adds force along the hazard-to-player offset scaled by 1000, so the push points
+            // away from the hazard.
             _PlayerControl._RigiPlayer.AddForce((Vector2)deltax * 1000);
             
             foreach (var VARIABLE in SpriteChange)
@@ -422,9 +425,9 @@ public class CollisionControler : MonoBehaviour
                 }
             }
 
-            // Scaled by 5 here, not 120, so the joint only breaks above a relative speed of 700.
+            // Same 120 scale as the other hits, so the joint breaks above a relative speed of about 29.2.
             float delta = collision.relativeVelocity.magnitude;
-            delta *= 5;
+            delta *= 120;
             if (delta > Dame)
             {
                 _PlayerControl.connectHingeJoin(false);

@@ -16,13 +16,15 @@ public class Coutin : MonoBehaviour
     bool IsGoodjob;
     bool isCompletedTutorial;
     UItutorial_Goodjob_Controller _UIGjCtrl;
+    System.Action<object> _OnCompletedListener;
 
     void Awake()
     {
         isCompleted = false;
         // Each handler casts its parameter to bool, so anything posting these three events must
         // send a bool.
-        this.RegisterListener(EventID.OnPlayerCompleted, (param) => OnPlayerCompleted((bool)param));
+        _OnCompletedListener = (param) => OnPlayerCompleted((bool)param);
+        this.RegisterListener(EventID.OnPlayerCompleted, _OnCompletedListener);
         this.RegisterListener(EventID.OnPlayerPlayIsGoodjob, OnPlayerIsGoodJobEvent);
         this.RegisterListener(EventID.OnPlayerCompletedTutorial, OnPlayerCompletedEvent);
         if (GetComponent<UItutorial_Goodjob_Controller>() != null)
@@ -128,7 +130,7 @@ public class Coutin : MonoBehaviour
 
     private void OnDestroy()
     {
-        this.RemoveEvent(EventID.OnPlayerCompleted, (param) => OnPlayerCompleted((bool)param));
+        this.RemoveEvent(EventID.OnPlayerCompleted, _OnCompletedListener);
         this.RemoveEvent(EventID.OnPlayerPlayIsGoodjob, OnPlayerIsGoodJobEvent);
         this.RemoveEvent(EventID.OnPlayerCompletedTutorial, OnPlayerCompletedEvent);
     }

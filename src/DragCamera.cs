@@ -16,7 +16,7 @@ public class DragCamera : MonoBehaviour{
             // The camera moves only while the left mouse button is held.
             if (!Input.GetMouseButton(0)) return;
 
-            Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition - dragOrigin);
+            Vector3 pos = Camera.main.ScreenToViewportPoint(Input.mousePosition - dragOrigin);
             Vector3 move = new Vector3(-pos.x * dragSpeed, -pos.y * dragSpeed, -10);
             // z stays at -10 rather than following the drag. Lerp by deltaTime eases toward the
             // target each frame.

@@ -18,6 +18,7 @@ public class Enemy_stickman_component : MonoBehaviour
     ObjectPool _obj;
     bool isactiveBlood;
     float Dame = 5f;
+    System.Action<object> _OnBloodListener;
     void Start()
     {
         // Needs an object tagged ObjectPool with an ObjectPool component present at Start.
@@ -33,12 +34,13 @@ public class Enemy_stickman_component : MonoBehaviour
             isactiveBlood = true;
         }
 
-        NorroTec.EventDispatcherExtension.RegisterListener(this, EventID.isActiveBlood, (param) => OnPostEvent((bool)param));
+        _OnBloodListener = (param) => OnPostEvent((bool)param);
+        NorroTec.EventDispatcherExtension.RegisterListener(this, EventID.isActiveBlood, _OnBloodListener);
     }
 
     void OnDestroy()
     {
-        NorroTec.EventDispatcherExtension.RemoveEvent(this, EventID.isActiveBlood, (param) => OnPostEvent((bool)param));
+        NorroTec.EventDispatcherExtension.RemoveEvent(this, EventID.isActiveBlood, _OnBloodListener);
     }
     void OnPostEvent(bool param)
     {
@@ -155,9 +157,9 @@ public class Enemy_stickman_component : MonoBehaviour
                 }
 
 
-                // Pushes the root toward the other object. An offset of (1,0) gives a force of
+                // Pushes the root away from the other object. An offset of (1,0) gives a force of
                 // (2000,0).
-                Vector2 vectorForce = (Vector2)(collision.transform.position - this.gameObject.transform.position);
+                Vector2 vectorForce = (Vector2)(this.gameObject.transform.position - collision.transform.position);
                 _Enem.gameObject.GetComponent<Rigidbody2D>().AddForce(vectorForce * 2000);
             }
         }

@@ -125,8 +125,11 @@ public class EventDispatcher
     public void RemoveListener(EventID eventID, Action<object> listener)
     {
         EventInfo a = IsRegistedListener(eventID, listener);
-        // The listener must already be registered, otherwise the lookup returns null.
-        EventManager.instance.RemoveEvent(eventID, a.action);
+        // A listener that is not registered, or was already removed, is skipped.
+        if (a != null)
+        {
+            EventManager.instance.RemoveEvent(eventID, a.action);
+        }
     }
     public EventInfo IsRegistedListener(EventID eventID, Action<object> listener)
     {

@@ -41,6 +41,7 @@ public class GameController : MonoBehaviour {
     public bool isPause;
     public GameObject SimulatorCanvas;
     public bool isSimulator;
+    System.Action<object> _OnHitListener;
 
     // Use this for initialization
     void Start () {
@@ -61,13 +62,13 @@ public class GameController : MonoBehaviour {
         _KillerMode = GetComponent<killermode>();
         // A hit resets the restart timer, so the continue panel waits a full
         // timeCaculatorBeforeReStart again.
-        this.RegisterListener(EventID.OnPlayerHit, (param) => { CaculatorRestart(); });
+        _OnHitListener = (param) => { CaculatorRestart(); };
+        this.RegisterListener(EventID.OnPlayerHit, _OnHitListener);
     }
 
     private void OnDestroy()
     {
-        // This lambda is a new delegate instance, so it may not match the one registered in Start.
-        this.RemoveEvent(EventID.OnPlayerHit, (param) => { CaculatorRestart(); });
+        this.RemoveEvent(EventID.OnPlayerHit, _OnHitListener);
     }
     void _isCompleted()
     {
@@ -168,9 +169,6 @@ public class GameController : MonoBehaviour {
     {
         Arrow.GetComponent<Animator>().enabled = true;
         Arrow.GetComponent<Animator>().Rebind();
-        // Every call counts toward the ad threshold, so callers that also increment advance it by
-        // two.
-        CountReStart++;
         SetupStart();
         if (isSimulator)
         {

@@ -1474,8 +1474,8 @@ public class PlayerController : MonoBehaviour
 
     public void Effect_Animation_Left()
     {
-        Vector2 _Postion = new Vector2(_ListComponentPlayer[13].position.x, _ListComponentPlayer[12].position.y - .05f);
-        GameObject _Fireexplosion = Instantiate(GroundHitPref, _ListComponentPlayer[13].position, Quaternion.identity);
+        Vector2 _Postion = new Vector2(_ListComponentPlayer[13].position.x, _ListComponentPlayer[13].position.y - .05f);
+        GameObject _Fireexplosion = Instantiate(GroundHitPref, _Postion, Quaternion.identity);
         _PlayerMove.moveSpeed += .5f;
         Destroy(_Fireexplosion, 1);
     }

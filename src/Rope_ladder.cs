@@ -8,6 +8,7 @@ public class Rope_ladder : MonoBehaviour
     public bool isTruckle = false;
     public List<Vector2> _Listpos = new List<Vector2>();
     public List<Quaternion> _ListQua = new List<Quaternion>();
+    System.Action<object> _OnResetListener;
     /// <summary>
     /// Records each segment's start pose into lists that follow the GetComponentsInChildren order.
     /// A reset depends on the same child count and order.
@@ -30,7 +31,8 @@ public class Rope_ladder : MonoBehaviour
             _ListRigi[1].bodyType = RigidbodyType2D.Static;
         }
 
-        this.RegisterListener(EventID.OnResetRopladder, (param) => OnResetRopladder());
+        _OnResetListener = (param) => OnResetRopladder();
+        this.RegisterListener(EventID.OnResetRopladder, _OnResetListener);
     }
     // Start is called before the first frame update
     public void Start()
@@ -38,7 +40,7 @@ public class Rope_ladder : MonoBehaviour
     }
     private void OnDestroy()
     {
-        this.RemoveEvent(EventID.OnResetRopladder, (param) => OnResetRopladder());
+        this.RemoveEvent(EventID.OnResetRopladder, _OnResetListener);
     }
     void OnResetRopladder()
     {

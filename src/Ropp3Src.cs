@@ -4,45 +4,53 @@ using UnityEngine;
 public class Ropp3Src : MonoBehaviour
 {
     public Transform[] _ListTransForm;
-    public Transform mainTrans;
-    public List<Transform> _ListStartPos = new List<Transform>();
+    Vector3 mainPos;
+    Quaternion mainRot;
+    public List<Vector3> _ListStartPos = new List<Vector3>();
+    public List<Quaternion> _ListStartQua = new List<Quaternion>();
+    System.Action<object> _OnResetListener;
     private void Awake()
     {
         // Listens for resets from Awake onward, before Start has captured anything.
-        this.RegisterListener(EventID.OnResetRopladder, (param) => OnReset());
+        _OnResetListener = (param) => OnReset();
+        this.RegisterListener(EventID.OnResetRopladder, _OnResetListener);
     }
     void Start()
     {
-        mainTrans = GetComponent<Transform>();
+        mainPos = transform.position;
+        mainRot = transform.rotation;
+        // Unassigned entries are dropped, so the start lists follow the array's indices.
+        _ListTransForm = System.Array.FindAll(_ListTransForm, t => t != null);
         foreach (Transform t in _ListTransForm)
         {
             if (t != null)
             {
-                _ListStartPos.Add(t);
+                _ListStartPos.Add(t.position);
+                _ListStartQua.Add(t.rotation);
             }
         }
         for (int i = 0; i < _ListTransForm.Length; i++)
         {
-            _ListStartPos[i] = _ListTransForm[i];
             // Every listed transform needs a Rigidbody2D, and all of them start static.
             _ListTransForm[i].GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
         }
     }
     private void OnDestroy()
     {
-        this.RemoveEvent(EventID.OnResetRopladder, (param) => OnReset());
+        this.RemoveEvent(EventID.OnResetRopladder, _OnResetListener);
     }
     private void OnReset()
     {
         print("reset");
         for (int i = 0; i < _ListTransForm.Length; i++)
         {
-            _ListTransForm[i] = _ListStartPos[i];
+            _ListTransForm[i].position = _ListStartPos[i];
+            _ListTransForm[i].rotation = _ListStartQua[i];
             // A reset makes every listed body static again.
             _ListTransForm[i].GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
         }
-        GetComponent<Transform>().position = mainTrans.position;
-        GetComponent<Transform>().rotation = mainTrans.rotation;
+        GetComponent<Transform>().position = mainPos;
+        GetComponent<Transform>().rotation = mainRot;
     }
     // Update is called once per frame
     void Update()

@@ -3,13 +3,15 @@ using UnityEngine;
 public class boxScript : MonoBehaviour
 {
     Vector3 thisPos;
+    System.Action<object> _OnResetListener;
     // Start is called before the first frame update
     void Start()
     {
         // The position is captured in Start. A reset moves the box back but leaves its velocity
         // and rotation as they are.
         thisPos = transform.position;
-        this.RegisterListener(EventID.OnResetRopladder, (param) => OnReset());
+        _OnResetListener = (param) => OnReset();
+        this.RegisterListener(EventID.OnResetRopladder, _OnResetListener);
 
     }
     private void OnReset()
@@ -18,6 +20,6 @@ public class boxScript : MonoBehaviour
     }
     private void OnDestroy()
     {
-        this.RemoveEvent(EventID.OnResetRopladder, (param) => OnReset());
+        this.RemoveEvent(EventID.OnResetRopladder, _OnResetListener);
     }
 }

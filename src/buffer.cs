@@ -45,7 +45,7 @@ public class buffer : MonoBehaviour
     }
     IEnumerator DelayForce(float time)
     {
-        yield return new WaitForSeconds(0.05f);
+        yield return new WaitForSeconds(time);
         
         isForced = false;
     }

@@ -13,6 +13,7 @@ public class killermode : MonoBehaviour
     public int numHealth;
     GameObject[] ListEnemy;
     GameController _GameCtrl;
+    System.Action<object> _OnEnemyDieListener;
     public void Awake()
     {
     }
@@ -21,12 +22,13 @@ public class killermode : MonoBehaviour
     {
         _GameCtrl = GetComponent<GameController>();
 
-        this.RegisterListener(EventID.OnEnemyDie, (param) => OnPostEventEnemyDie());
+        _OnEnemyDieListener = (param) => OnPostEventEnemyDie();
+        this.RegisterListener(EventID.OnEnemyDie, _OnEnemyDieListener);
 
     }
     private void OnDestroy()
     {
-        this.RemoveEvent(EventID.OnEnemyDie, (param) => OnPostEventEnemyDie());
+        this.RemoveEvent(EventID.OnEnemyDie, _OnEnemyDieListener);
     }
     /// <summary>
     /// Recounts on every enemy death. It posts false while any enemy lives, and true once none

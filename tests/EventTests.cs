@@ -17,6 +17,7 @@ public class EventTests
             EventDispatcher.Instance.PostEvent(Id);
             Assert.Equal(1, calls);
             EventDispatcher.Instance.RemoveListener(Id, listener);
+            EventDispatcher.Instance.RemoveListener(Id, listener);
             EventDispatcher.Instance.PostEvent(Id);
             Assert.Equal(1, calls);
         }

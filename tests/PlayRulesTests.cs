@@ -92,6 +92,8 @@ public class PlayRulesTests
                 Assert.Equal(counter[i], gc.CountReStart);
                 Assert.Equal(ads[i], Advertisement.Shown.Count);
             }
+            gc.LoadNextLevel();
+            Assert.Equal(2, gc.CountReStart);
             Assert.All(Advertisement.Shown, p => Assert.Equal("video", p));
         }
     }

@@ -39,6 +39,13 @@ static class Play
     {
         return Game.Get<Text>(name).text;
     }
+
+    // every isActiveBlood listener belongs to a live player or enemy part
+    public static void BloodListenersAreLive()
+    {
+        int live = UnityEngine.Object.FindObjectsOfType<CollisionControler>().Length + UnityEngine.Object.FindObjectsOfType<Enemy_stickman_component>().Length;
+        Assert.Equal(live, EventManager.instance.OnEventListenee.Count(e => e.eventID == EventID.isActiveBlood));
+    }
 }
 
 public class PlaySceneTests
@@ -70,6 +77,10 @@ public class PlaySceneTests
             PlayerMoverMent mover = Play.Of<PlayerMoverMent>();
             Assert.True(mover.isrun);
             Assert.True(mover.transform.position.x > 5);
+            PlayerController pc = Play.Of<PlayerController>();
+            pc.Effect_Animation_Left();
+            Vector3 foot = pc._ListComponentPlayer[13].position;
+            Assert.Equal(new Vector3(foot.x, foot.y - .05f, 0), Game.Find("GroundHit(Clone)").transform.position);
         }
     }
 
@@ -200,6 +211,7 @@ public class PlaySceneTests
             Assert.Equal(0f, pc.transform.root.position.x);
             Assert.Equal(at, moved.Select(o => o.transform.position));
             Assert.False(Play.Shown("RestartPanel"));
+            Play.BloodListenersAreLive();
         }
     }
 
@@ -245,6 +257,10 @@ public class PlaySceneTests
             Assert.False(Play.Of<GameController>().isCanPush);
             game.Do("touch 800 300 1");
             Assert.NotEqual(start, target.transform.position);
+            // held still, the target settles where the drag points, whatever the camera's own position
+            game.Do("touch 800 300 5");
+            float y = -2f * 300 / Screen.height;
+            Assert.InRange(target.transform.position.y, y - 0.05f, y + 0.05f);
             game.Do("click btnZoom");
             Assert.False(Play.Shown("UICameraControl"));
             Assert.Equal(Play.Of<PlayerController>().transform, cam.CameraTargets.Single());
@@ -278,19 +294,39 @@ public class PlaySceneTests
         using (Game game = Play.Enter(false, 0, 2, () => PlayerPrefs.SetInt("LEVEL_LOCK_PARKOUR_1", 1)))
         {
             Assert.True(Play.Shown("Map2(Clone)"));
+            game.Do(Play.Launch);
+            PlayerController pc = Play.Of<PlayerController>();
             game.Do("hit TNT Head 10");
             Assert.True(Play.Shown("BoomCircle"));
+            // the blast pushes the player and an enemy away from it and breaks the player's joints
+            game.Do("hit Head BoomCircle 40", "hit EnemyHead BoomCircle 3");
+            Assert.True(pc._RigiPlayer.velocity.x < 0);
+            Assert.False(pc._ListHingeJoin[0].enabled);
+            Assert.True(Game.Get<Enemy_stickman_component>("EnemyHead")._Enem.GetComponent<Rigidbody2D>().velocity.y > 0);
             game.Do("wait 0.6");
             Assert.False(Game.Find("TNT").activeSelf);
             game.Do("wait 2.5");
             Assert.True(Game.Find("Bullet(Clone)").GetComponent<Rigidbody2D>().velocity.x < 0);
             Assert.Contains(Game.Find("Map2(Clone)").GetComponentsInChildren<Enemy_Stickman>(), e => e.name == "Enemy_stickman(Clone)");
-            game.Do(Play.Launch);
-            PlayerController pc = Play.Of<PlayerController>();
+            Vector2 v0 = pc._RigiPlayer.velocity;
             game.Do("hit Bumper Head 5");
             Assert.True(pc._listRigi[0].gravityScale < 0);
-            game.Do("wait 0.3");
+            // a second touch during the flip is ignored: one flip and back, each with its push
+            game.Do("wait 0.1", "hit Bumper Head 5", "wait 0.3");
             Assert.True(pc._listRigi[0].gravityScale > 0);
+            Assert.Equal(new Vector2(4500, 10000) * 2 * Time.fixedDeltaTime, pc._RigiPlayer.velocity - v0);
+            // the second bumper sounds once while touched and pushes itself up
+            game.Do("wait 2");
+            int sounds = SoundManager.Played.Count;
+            game.Do("hit Head Bumper2 3", "hit Head Bumper2 3", "wait 0.1");
+            Assert.Single(SoundManager.Played.Skip(sounds), s => s.StartsWith("BodyHit"));
+            Assert.Equal(new Vector2(0, 5000 * Time.fixedDeltaTime), Game.Find("Bumper2").GetComponent<Rigidbody2D>().velocity);
+            // one player part damages a second enemy after the first, and enemies the spawner removes leave no listener
+            Enemy_stickman_component[] heads = { Game.Get<Enemy_stickman_component>("EnemyHead"), Game.Get<Enemy_stickman_component>("EnemyHead#2") };
+            game.Do("hit Head EnemyHead 10", "wait 1.6", "hit Head EnemyHead#2 10");
+            Assert.All(heads, h => Assert.True(h.GetisDamed()));
+            game.Do("wait 10");
+            Play.BloodListenersAreLive();
         }
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's camera, sprite, animation and particle components. Nothing is drawn or played:
-// each holds its values; the camera converts screen points to world points from its orthographic size.
+// each holds its values; the camera converts screen points to world points from its orthographic size, and to
+// viewport points.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -23,6 +24,11 @@ namespace UnityEngine
             float unit = 2f * orthographicSize / Screen.height;
             Vector3 c = transform.position;
             return new Vector3(c.x + (p.x - Screen.width / 2f) * unit, c.y + (p.y - Screen.height / 2f) * unit, c.z + p.z);
+        }
+
+        public Vector3 ScreenToViewportPoint(Vector3 p)
+        {
+            return new Vector3(p.x / Screen.width, p.y / Screen.height, p.z);
         }
     }
 
