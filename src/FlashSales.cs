@@ -96,9 +96,9 @@ public class FlashSales : MonoBehaviour
 	        // CHECK TIME HIEN TAI 
 	        var checkTimeEnoughToShowSaleOff = GetTimeForSale(SaleIndex);
 	        var nowToSecond = NowDayToSecond();
-	        // Both values are seconds of the day, so a sale running past midnight gives a negative
-	        // distance and is still treated as live.
-	        var distanceTime = nowToSecond - LastTime;
+	        // Both values are seconds of the day, so a start later in the day than now was on an
+	        // earlier day: a day is added to keep the distance from going negative.
+	        var distanceTime = (nowToSecond - LastTime + 86400) % 86400;
 	        if (distanceTime < checkTimeEnoughToShowSaleOff)
 	        {
 		        Debug.LogWarning("AAA");
@@ -135,7 +135,7 @@ public class FlashSales : MonoBehaviour
         }
 
         var nowToSecondUpdate = NowDayToSecond();
-        var distanceTimeUpdate = nowToSecondUpdate - LastTime;
+        var distanceTimeUpdate = (nowToSecondUpdate - LastTime + 86400) % 86400;
         if (distanceTimeUpdate < TimeForPack)
         {
 	        ShowButtonHotSale(true);

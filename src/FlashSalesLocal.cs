@@ -16,7 +16,8 @@ public class FlashSalesLocal : Singleton<FlashSalesLocal>
 
     public DateTime getTimeStartShowFS()
     {
-        DateTime date = DateTime.Parse(PlayerPrefs.GetString("FS_STARTSHOW", null));
+        // Returns DateTime.MinValue when nothing has been saved.
+        DateTime date = PlayerPrefs.HasKey("FS_STARTSHOW") ? DateTime.Parse(PlayerPrefs.GetString("FS_STARTSHOW")) : DateTime.MinValue;
         return date;
     }
 

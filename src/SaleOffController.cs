@@ -72,8 +72,9 @@ public class SaleOffController : MonoBehaviour
 
             int nowTime = NowDayToSecond();
             // Both values are seconds since local midnight. For example, a start at 10:00 (36000)
-            // and now 11:30 (41400) give 5400 s used, which is under a 7200 s window.
-            int timeUsing = nowTime - LastTime;
+            // and now 11:30 (41400) give 5400 s used, which is under a 7200 s window; a start at
+            // 23:00 and now 00:30 give 5400 s too, a day being added across midnight.
+            int timeUsing = (nowTime - LastTime + 86400) % 86400;
 
             if (timeUsing < timeForSale)
             {
@@ -106,7 +107,7 @@ public class SaleOffController : MonoBehaviour
         }
 
         int nowTime = NowDayToSecond();
-        int timeUsing = nowTime - lastTimeForUsing;
+        int timeUsing = (nowTime - lastTimeForUsing + 86400) % 86400;
         if (timeUsing < TimeForPack)
         {
             ShowButtonHotSale(true);

@@ -41,7 +41,6 @@ public class UIBtnSpinController : MonoBehaviour {
             isLock = true;
         }
 
-        // Unlike SetonStart, this path leaves txtSpin unchanged.
         if (isLock)
         {
             _btnSpin.enabled = false;
@@ -52,6 +51,7 @@ public class UIBtnSpinController : MonoBehaviour {
             _btnSpin.enabled = true;
             ImgLock.enabled = false;
         }
+        txtSpin.text = _numberSpin.ToString();
     }
 
     public void SetonStart()

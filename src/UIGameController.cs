@@ -33,6 +33,7 @@ public class UIGameController : MonoBehaviour
     public GameObject LoaddingPanel;
     public GameObject PnIpadTop, PnIpadBot;
     Vector2 StartposHoldHand;
+    Color _ColorPush;
     public TweenPosition tweenbtnOffHoldHand;
     public int Direc = -1;
     bool isZoom;
@@ -110,15 +111,16 @@ public class UIGameController : MonoBehaviour
         tweenbtnOffHoldHand.enabled = false;
         CanPress = true;
         ispressed = false;
+        // The charge tint is kept so setonStart can put it back for the next round.
+        _ColorPush = _ImagePush.color;
         _ImagePush.fillAmount = 0;
         // The bar starts at 0 going down. On the first pressed frame, Update sees fill <= 0 and
         // flips it upward.
         Direc = -1;
 
         int coin = Singleton<StorageLocal>.Instance.getGold();
-        // With a "." decimal separator, 12345 formats as "12,345.000" and the split keeps
-        // "12,345", giving a grouped whole number.
-        string newCoin = coin.ToString("n3").Split('.')[0];
+        // A grouped whole number in the device's culture, for example 12345 gives "12,345".
+        string newCoin = coin.ToString("n0");
         txtGold.text = newCoin;
         txtGoldItems.text = newCoin;
         txtGoldPower.text = newCoin;
@@ -142,7 +144,7 @@ public class UIGameController : MonoBehaviour
     {
         // Every gold label gets the same text so the shop, power and lucky panels match the HUD.
         int coin = (int)obj;
-        string newCoin = coin.ToString("n3").Split('.')[0];
+        string newCoin = coin.ToString("n0");
         txtGold.text = newCoin;
         txtGoldItems.text = newCoin;
         txtGoldPower.text = newCoin;
@@ -212,6 +214,7 @@ public class UIGameController : MonoBehaviour
         // re-allowing pushes and zoom is blocked.
         pressed = false;
         _ImagePush.fillAmount = 0;
+        _ImagePush.color = _ColorPush;
         Direc = -1;
         SetupChooseJump();
     }
@@ -301,16 +304,16 @@ public class UIGameController : MonoBehaviour
                 }
 
                 _ImagePush.fillAmount += (Direc) * Time.deltaTime * 1.5f;
-                if (_ImagePush.GetComponent<Image>().color.g < 255f)
+                if (_ImagePush.GetComponent<Image>().color.g <= 1f)
                 {
                     var color = new Color();
                     color = _ImagePush.GetComponent<Image>().color;
 
-                    // The green channel shifts opposite to the bar direction at the same rate, so
-                    // the bar tint changes with charge.
-                    if (color.g < 255 && color.g > 0)
+                    // The green channel shifts opposite to the bar direction at the same rate, kept
+                    // within 0..1, so the bar tint changes with charge.
+                    if (color.g <= 1 && color.g >= 0)
                     {
-                        color.g += -Direc * Time.deltaTime * 1.5f;
+                        color.g = Mathf.Clamp01(color.g - Direc * Time.deltaTime * 1.5f);
                         _ImagePush.GetComponent<Image>().color = color;
                     }
                 }
@@ -664,7 +667,7 @@ public class UIGameController : MonoBehaviour
         {
 
         }
-        else if (screenSize > 2)
+        else if (screenSize >= 2)
         {
             PnIpadTop.SetActive(false);
             PnIpadBot.SetActive(false);

@@ -49,6 +49,7 @@ public class UIGiftLuchkyWheel : MonoBehaviour {
     {
         yield return new WaitForSeconds(time);
         go.SetActive(false);
+        Destroy(go);
         if(_thisGo != null)
         {
             _thisGo.SetActive(false);
@@ -74,10 +75,9 @@ public class UIGiftLuchkyWheel : MonoBehaviour {
                 txtTopGiftWheel.text = " Amazing Spin !";
                 txtTopGiftWheel.color = txtBtnOk.color = _ColortxtTopGiftWheelYellow;
                 txtBtnOk.text = "COLLECT";
-                // item is used here before the null check below, so a null item throws first.
-                Avatar.sprite = item.Avatar_spin;
                 if (item != null)
                 {
+                    Avatar.sprite = item.Avatar_spin;
                     txtContent.text = "you win a random Item _" + item.NameItem;
                 }
                 print("zooo items");

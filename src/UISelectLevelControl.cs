@@ -30,9 +30,8 @@ public class UISelectLevelControl : MonoBehaviour
     public void Awake()
     {
         int gold = StorageLocal.Instance.getGold();
-        // "n3" adds group separators and three decimals; splitting at '.' drops the decimals, e.g.
-        // 12345 becomes "12,345". In cultures whose decimal sign is not '.', the decimals stay.
-        string _goldRender = gold.ToString("n3").Split('.')[0];
+        // "n0" adds the culture's group separators and no decimals, e.g. 12345 becomes "12,345".
+        string _goldRender = gold.ToString("n0");
         txtGold.text = _goldRender;
 
         this.RegisterListener(EventID.OnChangeGold, OnchangeGoldEvent);
@@ -47,7 +46,7 @@ public class UISelectLevelControl : MonoBehaviour
     {
         // The event payload must be a boxed int, or the cast throws.
         int _Gold = (int)obj;
-        string _goldRender = _Gold.ToString("n3").Split('.')[0];
+        string _goldRender = _Gold.ToString("n0");
         txtGold.text = _goldRender;
 
     }

@@ -243,11 +243,8 @@ public class UIStartScreen : MonoBehaviour {
                         //We are limiting the array to 80 so we don't have
                         //to parse the entire html document
                         char[] cs = new char[80];
-                        reader.Read(cs, 0, cs.Length);
-                        foreach (char ch in cs)
-                        {
-                            html += ch;
-                        }
+                        int count = reader.Read(cs, 0, cs.Length);
+                        html = new string(cs, 0, count);
                     }
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -49,6 +50,21 @@ public sealed class Game : IDisposable
     public static T Get<T>(string name)
     {
         return Commands.Find(name).GetComponent<T>();
+    }
+
+    /// <summary>Runs a test under the device culture of that name, then puts the culture back.</summary>
+    public static void InCulture(string name, Action test)
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo(name);
+            test();
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     public void Dispose()

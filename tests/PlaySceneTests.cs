@@ -61,7 +61,24 @@ public class PlaySceneTests
             Assert.Equal("X 1", Play.Text("txtNumEnemy"));
             Assert.Equal("X 2", Play.Text("txtHealth"));
             Assert.Equal("1,234", Play.Text("txtGoldInGame"));
+            Screen.SetResolution(2160, 1080, true);
+            game.Do("wait 0.1");
+            Assert.False(Play.Shown("PnIpadTop"));
         }
+    }
+
+    [Fact]
+    public void HudGoldKeepsItsThousandsWhereTheDecimalSignIsAComma()
+    {
+        Game.InCulture("de-DE", () =>
+        {
+            using (Game game = Play.Enter(false, 12345))
+            {
+                Assert.Equal("12.345", Play.Text("txtGoldInGame"));
+                game.Do("click btnChooseJump", "click Rock", "click btnBuy");
+                Assert.Equal("12.195", Play.Text("txtGoldInGame"));
+            }
+        });
     }
 
     [Fact]
@@ -81,6 +98,20 @@ public class PlaySceneTests
             pc.Effect_Animation_Left();
             Vector3 foot = pc._ListComponentPlayer[13].position;
             Assert.Equal(new Vector3(foot.x, foot.y - .05f, 0), Game.Find("GroundHit(Clone)").transform.position);
+        }
+    }
+
+    [Fact]
+    public void ChargeTintFollowsTheBarBothWaysAndIsBackNextRound()
+    {
+        using (Game game = Play.Enter(false))
+        {
+            Image bar = Play.Of<UIGameController>()._ImagePush;
+            Color start = bar.color;
+            game.Do("hold btnStart 1");
+            Assert.True(bar.color.g > 0);
+            game.Do("wait 2.8", "enter PlayerBody SLOWMOTION", "touch 1500 800", "hit Head Ground 40", "wait 3.5", "click btnRestart");
+            Assert.Equal(start, bar.color);
         }
     }
 

@@ -55,6 +55,7 @@ public class StartScreenTests
             PlayerPrefs.SetFloat("SOUND", 0.6f);
             game.Start();
             Assert.Equal(1, StorageLocal.Instance.getNeverPlayer());
+            Assert.Equal(DateTime.MinValue, FlashSalesLocal.Instance.getTimeStartShowFS());
             Assert.Equal(0.3f, SoundManager.MusicVolume);
             Assert.Equal(0.6f, SoundManager.SFXVolume);
             foreach (bool killer in new[] { false, true })
@@ -132,6 +133,23 @@ public class StartScreenTests
     }
 
     [Fact]
+    public void LevelListGoldKeepsItsThousandsWhereTheDecimalSignIsAComma()
+    {
+        Game.InCulture("de-DE", () =>
+        {
+            using (Game game = new Game(false))
+            {
+                PlayerPrefs.SetInt("GOLD", 12345);
+                game.Start();
+                game.Do("click Killer");
+                Assert.Equal("12.345", Game.Get<Text>("txtGold").text);
+                StorageLocal.Instance.AddGold(250);
+                Assert.Equal("12.595", Game.Get<Text>("txtGold").text);
+            }
+        });
+    }
+
+    [Fact]
     public void OpenLevelLoadsThePlaySceneWithThatModesMapAndLockedOneRefuses()
     {
         using (Game game = new Game(false))
@@ -164,10 +182,15 @@ public class StartScreenTests
             Assert.Equal(0, StorageLocal.Instance.GetNumberSpinning());
             Assert.True(Shown("pnGift"));
             Assert.EndsWith("250", Game.Get<Text>("txtContent").text);
+            int effects = Game.Find("pnGift").transform.childCount;
             game.Do("click btnOk", "wait 2.1");
             Assert.Equal(250, StorageLocal.Instance.getGold());
             Assert.False(Shown("pnGift"));
+            Assert.Equal(effects, Game.Find("pnGift").transform.childCount);
             Assert.Contains("button disabled", game.Do("click btnSpin"));
+            // an item prize shown without an item still sets up the popup
+            Game.Get<UIGiftLuchkyWheel>("pnGift").setonStart(ItemSpinType.Item, wheel._ListItemSpin[3], null, null, null);
+            Assert.Equal(effects + 1, Game.Find("pnGift").transform.childCount);
         }
     }
 
@@ -215,6 +238,7 @@ public class StartScreenTests
             Assert.False(Shown("pnGift"));
             StorageLocal.Instance.SetNumberSpining(1);
             Assert.False(Game.Get<Image>("ImgLock").enabled);
+            Assert.Equal("1", Game.Get<Text>("txtSpin").text);
             Assert.StartsWith("clicked", game.Do("click btnSpin"));
         }
     }
@@ -315,10 +339,30 @@ public class StartScreenTests
         ClearSale();
     }
 
+    [Fact]
+    public void FlashSaleStillPlayingOnAReturnToTheStartScreenEndsAtItsTimeAcrossMidnight()
+    {
+        ClearSale();
+        using (Game game = new Game(false))
+        {
+            Launches(2, 1, 2);
+            game.Start();
+            // back on the start screen after midnight: a start later in the day than now was
+            // yesterday, so the 1-hour pack is over
+            PlayerPrefs.SetInt("SALE_INDEX", 0);
+            PlayerPrefs.SetInt("SALE_LAST_TIME", SaleOffController.NowDayToSecond() + 600);
+            game.Start();
+            Assert.False(Shown("btnHotSale"));
+        }
+        ClearSale();
+    }
+
+    // a negative "ago" is a start later in the day than now, so on an earlier day
     [Theory]
     [InlineData(600, true)]
     [InlineData(7300, false)]
-    public void SaleOffOnALaterLaunchOfTheDayCountsFromTheStoredStart(int ago, bool shown)
+    [InlineData(-600, false)]
+    public void SalesOnALaterLaunchOfTheDayCountFromTheStoredStart(int ago, bool shown)
     {
         using (Game game = new Game(false))
         {
@@ -326,6 +370,7 @@ public class StartScreenTests
             PlayerPrefs.SetInt("SALE_LAST_TIME", SaleOffController.NowDayToSecond() - ago);
             game.Start();
             Assert.Equal(shown, Shown("btnSaleOff"));
+            Assert.Equal(shown, Shown("btnHotSale"));
             if (shown)
             {
                 Assert.InRange(TimeSpan.Parse(Game.Get<Text>("txtSaleOffTime").text).TotalSeconds, 7200 - ago - 5, 7200 - ago);
