@@ -107,7 +107,7 @@ public class ChooseJump : MonoBehaviour {
         strJump = ThisText.text;
 
         isClick = false;
-        _MainPlayerController = FindObjectOfType(typeof(PlayerController)) as PlayerController;
+        _MainPlayerController = FindObjectOfType<PlayerController>();
 
         // Collects every chooser present at Start; buttons created later are not part of the
         // exclusive group.
@@ -115,7 +115,7 @@ public class ChooseJump : MonoBehaviour {
 
         _JumpTypeSlot = JumpType.GetComponent<Slot>();
 
-        _GameControll = FindObjectOfType(typeof(GameController)) as GameController;
+        _GameControll = FindObjectOfType<GameController>();
 
         ImageBtn.preserveAspect = true;
         BGJump.enabled = true;
@@ -129,7 +129,7 @@ public class ChooseJump : MonoBehaviour {
     public void SetOnStart()
     {
 
-        _MainPlayerController = FindObjectOfType(typeof(PlayerController)) as PlayerController;
+        _MainPlayerController = FindObjectOfType<PlayerController>();
 
         _JumpTypeSlot = JumpType.GetComponent<Slot>();
 

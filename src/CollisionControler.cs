@@ -401,7 +401,7 @@ public class CollisionControler : MonoBehaviour
             var deltax = gameObject.transform.position - collision.transform.position;
             // Adds force along the hazard-to-player offset scaled by 1000, so the push points
             // away from the hazard.
-            _PlayerControl._RigiPlayer.AddForce((Vector2)deltax * 1000);
+            _PlayerControl._RigiPlayer.AddForce(deltax * 1000);
             
             foreach (var VARIABLE in SpriteChange)
             {

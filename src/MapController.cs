@@ -43,7 +43,7 @@ public class MapController : MonoBehaviour
             // Old platforms are hidden before the new map is instantiated, so the new map's
             // platforms stay active.
             offAllPlatform();
-            GameObject map = Instantiate(ListMap[Level]) as GameObject;
+            GameObject map = Instantiate(ListMap[Level]);
             map.SetActive(true);
             if (iskillerMode)
             {
@@ -79,7 +79,7 @@ public class MapController : MonoBehaviour
         if (next < ListMap.Length)
         {
             offAllPlatform();
-            GameObject map = Instantiate(ListMap[next]) as GameObject;
+            GameObject map = Instantiate(ListMap[next]);
             map.SetActive(true);
             if (iskillerMode)
             {

@@ -444,7 +444,7 @@ public class PlayerController : MonoBehaviour
         Slowmotioned = false;
         isLockConfig = false;
         iswined = false;
-        _Touch = FindObjectOfType(typeof(TouchScreen)) as TouchScreen;
+        _Touch = FindObjectOfType<TouchScreen>();
         PointWarning.GetComponent<SpriteRenderer>().color = Color.red;
         PointWarning.transform.position = new Vector3(transform.position.x, transform.position.y - 7.5f);
         PointWarning.SetActive(true);
@@ -452,7 +452,7 @@ public class PlayerController : MonoBehaviour
         _RotateLVPlayer = GetComponent<RotateLevelPlayer>();
 
         _Anim = GetComponent<Animator>();
-        _GameControll = FindObjectOfType(typeof(GameController)) as GameController;
+        _GameControll = FindObjectOfType<GameController>();
         _PlayerAnimCtrl = GetComponent<PlayerAnimatorCtrl>();
         // The ragdoll stays weightless until launch, so it cannot fall apart while the Animator
         // drives the run.

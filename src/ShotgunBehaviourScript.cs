@@ -23,7 +23,7 @@ public class ShotgunBehaviourScript : MonoBehaviour
         // time from that frame is dropped.
         if (countTimeAttack > timeAttack)
         {
-            GameObject bullet = Instantiate(BulletPref, PointBullet.position, Quaternion.identity) as GameObject;
+            GameObject bullet = Instantiate(BulletPref, PointBullet.position, Quaternion.identity);
 
             // The direction runs from PointBullet_after to PointBullet and is not normalised. With
             // the points 0.2 apart and speedBullet 500, the force is 100.

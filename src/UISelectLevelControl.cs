@@ -114,7 +114,7 @@ public class UISelectLevelControl : MonoBehaviour
     {
         HUDGameControl.instance.SoundBtn_Click();
 
-        (FindObjectOfType<UIStartScreen>() as UIStartScreen).setonStart();
+        FindObjectOfType<UIStartScreen>().setonStart();
         
     }
 

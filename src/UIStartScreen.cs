@@ -40,7 +40,7 @@ public class UIStartScreen : MonoBehaviour {
         btnSpin250Gold.SetActive(false);
 
         Time.timeScale = 1.0f;
-        _HudSelectLevel = FindObjectOfType(typeof(UISelectLevelControl)) as UISelectLevelControl;
+        _HudSelectLevel = FindObjectOfType<UISelectLevelControl>();
 
 
       
@@ -135,7 +135,7 @@ public class UIStartScreen : MonoBehaviour {
             HUDGameControl.instance.MapController.SetActive(false);
             HUDGameControl.instance.pnBtn.SetActive(false);
 
-            (HUDGameControl.instance.BGSelectMap.GetComponent(typeof(UISelectLevelControl)) as UISelectLevelControl).Start();
+            HUDGameControl.instance.BGSelectMap.GetComponent<UISelectLevelControl>().Start();
         }
         else
         {
@@ -169,7 +169,7 @@ public class UIStartScreen : MonoBehaviour {
         HUDGameControl.instance.pnBtn.SetActive(false);
 
 
-        (HUDGameControl.instance.BGSelectMap.GetComponent(typeof(UISelectLevelControl)) as UISelectLevelControl).Start();
+        HUDGameControl.instance.BGSelectMap.GetComponent<UISelectLevelControl>().Start();
     }
 
 

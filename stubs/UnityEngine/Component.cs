@@ -40,11 +40,6 @@ namespace UnityEngine
             return _go.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return _go.GetComponent(type);
-        }
-
         public T[] GetComponents<T>()
         {
             return _go.GetComponents<T>();

@@ -84,11 +84,6 @@ namespace UnityEngine
             return _components.OfType<T>().FirstOrDefault();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return _components.FirstOrDefault(type.IsInstanceOfType);
-        }
-
         public T[] GetComponents<T>()
         {
             return _components.OfType<T>().ToArray();

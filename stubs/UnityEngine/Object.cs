@@ -103,11 +103,6 @@ namespace UnityEngine
             return Engine.FindAll(typeof(T)).OfType<T>().FirstOrDefault();
         }
 
-        public static Object FindObjectOfType(Type type)
-        {
-            return Engine.FindAll(type).FirstOrDefault();
-        }
-
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             return Engine.FindAll(typeof(T)).OfType<T>().ToArray();
