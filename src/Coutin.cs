@@ -65,8 +65,7 @@ public class Coutin : MonoBehaviour
     {
         Time.timeScale = 0f;
 
-        string name = string.Empty;
-        name = SceneManager.GetActiveScene().name;
+        string name = SceneManager.GetActiveScene().name;
         if (nameScene != name)
         {
             if (!isCompleted)

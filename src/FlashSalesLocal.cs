@@ -17,8 +17,7 @@ public class FlashSalesLocal : Singleton<FlashSalesLocal>
     public DateTime getTimeStartShowFS()
     {
         // Returns DateTime.MinValue when nothing has been saved.
-        DateTime date = PlayerPrefs.HasKey("FS_STARTSHOW") ? DateTime.Parse(PlayerPrefs.GetString("FS_STARTSHOW")) : DateTime.MinValue;
-        return date;
+        return PlayerPrefs.HasKey("FS_STARTSHOW") ? DateTime.Parse(PlayerPrefs.GetString("FS_STARTSHOW")) : DateTime.MinValue;
     }
 
     public void setSalesIndex(int idex)

@@ -81,18 +81,14 @@ public class GameController : MonoBehaviour {
 
     public void btnStartClick(float xforce)
     {
-        float getForceX = 0;
-        getForceX = xforce;
-        _PlayerController.luc *= getForceX;
+        _PlayerController.luc *= xforce;
         CanPushtoJump = true;
         _Player.isrun = true;
         isCanPush = false;
     }
     public void btnStartClick(float xforce,float yforce, float distance)
     {
-        float getForceX = 0;
-        getForceX = xforce;
-        _PlayerController.xforce = getForceX;
+        _PlayerController.xforce = xforce;
         _PlayerController.yforce = yforce;
         _PlayerController.DistanceSimulator = distance;
         _PlayerController.isSimulator = true;

@@ -30,13 +30,11 @@ public class MapControlInstantEnemy : MonoBehaviour
         }
         foreach (Transform transEnemy in ListTransformEnemy)
         {
-            int numloop = 0;
-
             // The int overload of Random.Range excludes the maximum, so the index runs from 0 to
             // Length-1. EnemyPref must not be empty.
-            numloop = Random.Range(0, EnemyPref.Length);
+            int prefabIndex = Random.Range(0, EnemyPref.Length);
 
-            GameObject enemyInstant = Instantiate(EnemyPref[numloop], transEnemy.transform.position, transEnemy.transform.rotation);
+            GameObject enemyInstant = Instantiate(EnemyPref[prefabIndex], transEnemy.transform.position, transEnemy.transform.rotation);
             if (enemyInstant != null)
             {
                 enemyInstant.transform.SetParent(this.transform);

@@ -70,16 +70,15 @@ public class MapController : MonoBehaviour
             Singleton<StorageLocal>.Instance.SetOverLevel5(1);
         }
 
-        int next = level;
         // The next level moves from 0 to 1 only. Higher values are kept.
-        if (Singleton<StorageLocal>.Instance.getLevelLock(next) == 0)
+        if (Singleton<StorageLocal>.Instance.getLevelLock(level) == 0)
         {
-            Singleton<StorageLocal>.Instance.setLevelLock(next, 1);
+            Singleton<StorageLocal>.Instance.setLevelLock(level, 1);
         }
-        if (next < ListMap.Length)
+        if (level < ListMap.Length)
         {
             offAllPlatform();
-            GameObject map = Instantiate(ListMap[next]);
+            GameObject map = Instantiate(ListMap[level]);
             map.SetActive(true);
             if (iskillerMode)
             {

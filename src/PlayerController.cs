@@ -1135,7 +1135,7 @@ public class PlayerController : MonoBehaviour
             CanInputMouse = true;
             if (!isSimulator)
             {
-                if (SceneManager.GetActiveScene().name != "Tutorial")
+                if (SceneManager.GetActiveScene().name != TutorialScene)
                 {
                     _Touch.Cantouch = true;
                 }

@@ -306,8 +306,7 @@ public class UIGameController : MonoBehaviour
                 _ImagePush.fillAmount += (Direc) * Time.deltaTime * 1.5f;
                 if (_ImagePush.GetComponent<Image>().color.g <= 1f)
                 {
-                    var color = new Color();
-                    color = _ImagePush.GetComponent<Image>().color;
+                    var color = _ImagePush.GetComponent<Image>().color;
 
                     // The green channel shifts opposite to the bar direction at the same rate, kept
                     // within 0..1, so the bar tint changes with charge.
@@ -574,11 +573,9 @@ public class UIGameController : MonoBehaviour
         // ispressed is set and cleared within this call, so Update never runs the bar for a
         // simulated launch.
         ispressed = true;
-        float force;
-        force = Xforce;
         if (CanPress == true)
         {
-            _GameControl.btnStartClick(force, Yforce, Distance);
+            _GameControl.btnStartClick(Xforce, Yforce, Distance);
             CanPress = false;
         }
         setupTweenShop(false);

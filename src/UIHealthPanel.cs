@@ -12,8 +12,7 @@ public class UIHealthPanel : MonoBehaviour {
             return Color.red;
         }
         set {
-            Color c = value;
-            ColorBloodStore.mColor = c;
+            ColorBloodStore.mColor = value;
             
         }
     }

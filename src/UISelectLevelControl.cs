@@ -91,9 +91,8 @@ public class UISelectLevelControl : MonoBehaviour
         {
             // Button index matches the map's position in Maps, which is the list handed to
             // AllMapLoaded.
-            int index = i;
             GameObject _Btn = Instantiate(btnpref, btnpref.transform.position, Quaternion.identity);
-            _Btn.GetComponent<UIbtnSelectLevel>().SetonStart(index);
+            _Btn.GetComponent<UIbtnSelectLevel>().SetonStart(i);
             _Btn.transform.SetParent(contentParent.transform);
             _Btn.SetActive(true);
         }
