@@ -131,12 +131,12 @@ public class CollisionControler : MonoBehaviour
                             SoundManager.PlaySFX("9931");
                             break;
                     }
-                    foreach (var VARIABLE in SpriteChange)
+                    foreach (var sprite in SpriteChange)
                     {
-                        if (VARIABLE != null)
+                        if (sprite != null)
                         {
-                            VARIABLE.SetActive(true);
-                            VARIABLE.GetComponent<ChangeColor>().SetonStart();
+                            sprite.SetActive(true);
+                            sprite.GetComponent<ChangeColor>().SetonStart();
                         }
                     }
                 }
@@ -158,12 +158,12 @@ public class CollisionControler : MonoBehaviour
                             SoundManager.PlaySFX("BoneBreak1");
                             break;
                     }
-                    foreach (var VARIABLE in SpriteChange)
+                    foreach (var sprite in SpriteChange)
                     {
-                        if (VARIABLE != null)
+                        if (sprite != null)
                         {
-                            VARIABLE.SetActive(true);
-                            VARIABLE.GetComponent<ChangeColor>().SetonStart();
+                            sprite.SetActive(true);
+                            sprite.GetComponent<ChangeColor>().SetonStart();
                         }
                     }
                 }
@@ -190,12 +190,12 @@ public class CollisionControler : MonoBehaviour
                 if (delta > Dame)
                 {
                     this.PostEvent(EventID.OnPlayerHit);
-                    foreach (var VARIABLE in SpriteChange)
+                    foreach (var sprite in SpriteChange)
                     {
-                        if (VARIABLE != null)
+                        if (sprite != null)
                         {
-                            VARIABLE.SetActive(true);
-                            VARIABLE.GetComponent<ChangeColor>().SetonStart();
+                            sprite.SetActive(true);
+                            sprite.GetComponent<ChangeColor>().SetonStart();
                         }
                     }
                 }
@@ -298,12 +298,12 @@ public class CollisionControler : MonoBehaviour
                         this.StartCoroutine(DelayOutBlood());
                     }
                 }
-                foreach (var VARIABLE in SpriteChange)
+                foreach (var sprite in SpriteChange)
                 {
-                    if (VARIABLE != null)
+                    if (sprite != null)
                     {
-                        VARIABLE.SetActive(true);
-                        VARIABLE.GetComponent<ChangeColor>().SetonStart();
+                        sprite.SetActive(true);
+                        sprite.GetComponent<ChangeColor>().SetonStart();
                     }
                 }
             }
@@ -376,10 +376,10 @@ public class CollisionControler : MonoBehaviour
                 {
                     _enemy.setisDamed(true);
                     this.PostEvent(EventID.OnplayerHitEnemy);
-                    Vector2 deltax = collision.gameObject.transform.position - gameObject.transform.position;
+                    Vector2 offset = collision.gameObject.transform.position - gameObject.transform.position;
                     // The horizontal push is weighted 20 times more than the vertical (10000
                     // against 500).
-                    collision.gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(deltax.x * 10000, deltax.y * 500));
+                    collision.gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(offset.x * 10000, offset.y * 500));
                 }
                 this._PlayerControl.CurrentStateJump = PlayerController.JumpState.breaker;
             }
@@ -398,17 +398,17 @@ public class CollisionControler : MonoBehaviour
         {
             // Clears the player's velocity before the push, so the force acts from rest.
             this._PlayerControl._RigiPlayer.velocity = Vector2.zero;
-            var deltax = gameObject.transform.position - collision.transform.position;
+            var offset = gameObject.transform.position - collision.transform.position;
             // Adds force along the hazard-to-player offset scaled by 1000, so the push points
             // away from the hazard.
-            _PlayerControl._RigiPlayer.AddForce(deltax * 1000);
+            _PlayerControl._RigiPlayer.AddForce(offset * 1000);
             
-            foreach (var VARIABLE in SpriteChange)
+            foreach (var sprite in SpriteChange)
             {
-                if (VARIABLE != null)
+                if (sprite != null)
                 {
-                    VARIABLE.SetActive(true);
-                    VARIABLE.GetComponent<ChangeColor>().SetonStart();
+                    sprite.SetActive(true);
+                    sprite.GetComponent<ChangeColor>().SetonStart();
                 }
             }
             if (isactiveBlood && !isBloodted)

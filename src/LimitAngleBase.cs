@@ -24,16 +24,16 @@ public class LimitAngleBase : MonoBehaviour
         _PlayerTranForm[1].transform.eulerAngles = new Vector3(0, 0, 25);
         _PlayerTranForm[2].transform.eulerAngles = new Vector3(0, 0, -20);
         _PlayerTranForm[3].transform.eulerAngles = new Vector3(0, 0, 0);
-        int temp = 0;
+        int limitIndex = 0;
 
         for (int i = 0; i < _ListHighJoin2d.Length; i++)
         {
          JointAngleLimits2D   highJoin = new JointAngleLimits2D();
 
-            highJoin.min = _ListLimit[temp];
-            highJoin.max = _ListLimit[temp + 1];
+            highJoin.min = _ListLimit[limitIndex];
+            highJoin.max = _ListLimit[limitIndex + 1];
             _ListHighJoin2d[i].limits = highJoin;
-            temp += 2;
+            limitIndex += 2;
 
         }
     }

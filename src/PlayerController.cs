@@ -809,17 +809,17 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     public void NormalState(HingeJoint2D[] _ListHighJoin2d, float[] __ListLimit)
     {
-        int C = 0;
+        int limitIndex = 0;
         for (int i = 0; i < _ListHighJoin2d.Length; i++)
         {
-            JointAngleLimits2D fg = new JointAngleLimits2D();
-            fg.min = __ListLimit[C];
-            fg.max = __ListLimit[C + 1];
+            JointAngleLimits2D limits = new JointAngleLimits2D();
+            limits.min = __ListLimit[limitIndex];
+            limits.max = __ListLimit[limitIndex + 1];
             if (_ListHighJoin2d[i] != null)
             {
-                _ListHighJoin2d[i].limits = fg;
+                _ListHighJoin2d[i].limits = limits;
             }
-            C += 2;
+            limitIndex += 2;
         }
     }
 
@@ -919,16 +919,16 @@ public class PlayerController : MonoBehaviour
 
         xforce = xforce / 10;
         yforce = yforce / 8;
-        Vector2 _vectColder = new Vector2(xforce, yforce);
-        Vector2 _vectColderHand = new Vector2(xforce, yforce);
-        _vectColder *= 6.5f;
-        _vectColderHand *= 1.5f;
+        Vector2 _feetForce = new Vector2(xforce, yforce);
+        Vector2 _handForce = new Vector2(xforce, yforce);
+        _feetForce *= 6.5f;
+        _handForce *= 1.5f;
 
         // Bodies 15 and 16 get the larger push and bodies 10 and 13 the smaller one.
-        _listRigi[15].AddForce(_vectColder);
-        _listRigi[16].AddForce(_vectColder);
-        _listRigi[10].AddForce(_vectColderHand);
-        _listRigi[13].AddForce(_vectColderHand);
+        _listRigi[15].AddForce(_feetForce);
+        _listRigi[16].AddForce(_feetForce);
+        _listRigi[10].AddForce(_handForce);
+        _listRigi[13].AddForce(_handForce);
 
         // Restores normal speed at launch unless paused, so pausing is not cancelled.
         if (!_GameControll.isPause)
@@ -1329,11 +1329,11 @@ public class PlayerController : MonoBehaviour
 
                 // Opens joints 3 and 5 to the -170..0 range while swinging, so the arms can follow
                 // the rope.
-                JointAngleLimits2D gf = new JointAngleLimits2D();
-                gf.min = -170;
-                gf.max = 0;
-                _ListHingeJoin[3].limits = gf;
-                _ListHingeJoin[5].limits = gf;
+                JointAngleLimits2D limits = new JointAngleLimits2D();
+                limits.min = -170;
+                limits.max = 0;
+                _ListHingeJoin[3].limits = limits;
+                _ListHingeJoin[5].limits = limits;
 
 
                 isRotate = true;
@@ -1364,11 +1364,11 @@ public class PlayerController : MonoBehaviour
 
             if (isSwinging)
             {
-                JointAngleLimits2D gf = new JointAngleLimits2D();
-                gf.min = -170;
-                gf.max = 0;
-                _ListHingeJoin[3].limits = gf;
-                _ListHingeJoin[5].limits = gf;
+                JointAngleLimits2D limits = new JointAngleLimits2D();
+                limits.min = -170;
+                limits.max = 0;
+                _ListHingeJoin[3].limits = limits;
+                _ListHingeJoin[5].limits = limits;
 
                 if (tempspeedRotate < MAXROTATE)
                 {
@@ -1467,17 +1467,17 @@ public class PlayerController : MonoBehaviour
         // The effect spawns 0.05 below foot 12 and is destroyed after 1 s. Each step raises run
         // speed by 0.5 with no upper limit here.
         Vector2 _Postion = new Vector2(_ListComponentPlayer[12].position.x, _ListComponentPlayer[12].position.y - .05f);
-        GameObject _Fireexplosion = Instantiate(GroundHitPref, _Postion, Quaternion.identity);
+        GameObject _GroundHit = Instantiate(GroundHitPref, _Postion, Quaternion.identity);
         _PlayerMove.moveSpeed += .5f;
-        Destroy(_Fireexplosion, 1);
+        Destroy(_GroundHit, 1);
     }
 
     public void Effect_Animation_Left()
     {
         Vector2 _Postion = new Vector2(_ListComponentPlayer[13].position.x, _ListComponentPlayer[13].position.y - .05f);
-        GameObject _Fireexplosion = Instantiate(GroundHitPref, _Postion, Quaternion.identity);
+        GameObject _GroundHit = Instantiate(GroundHitPref, _Postion, Quaternion.identity);
         _PlayerMove.moveSpeed += .5f;
-        Destroy(_Fireexplosion, 1);
+        Destroy(_GroundHit, 1);
     }
 
     //For Animation

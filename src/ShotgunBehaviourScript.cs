@@ -27,8 +27,8 @@ public class ShotgunBehaviourScript : MonoBehaviour
 
             // The direction runs from PointBullet_after to PointBullet and is not normalised. With
             // the points 0.2 apart and speedBullet 500, the force is 100.
-            Vector3 tem = (PointBullet.position - PointBullet_after.position);
-            bullet.GetComponent<Rigidbody2D>().AddForce(tem * speedBullet);
+            Vector3 direction = (PointBullet.position - PointBullet_after.position);
+            bullet.GetComponent<Rigidbody2D>().AddForce(direction * speedBullet);
 
             // Each bullet is destroyed 5 seconds after it is spawned.
             Destroy(bullet, 5);

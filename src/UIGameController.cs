@@ -628,11 +628,11 @@ public class UIGameController : MonoBehaviour
         PnIpadBot.SetActive(false);
 
         // The ratio is width / height, for example 1920x1080 gives 1.78 and 2340x1080 gives 2.17.
-        float screenSize = Screen.width * 1.0f / Screen.height;
+        float aspectRatio = Screen.width * 1.0f / Screen.height;
 
         // In this band, only the tutorial layout moves. Other scenes keep their scene-set
         // positions.
-        if (screenSize > 1.65f && screenSize < 1.8f)
+        if (aspectRatio > 1.65f && aspectRatio < 1.8f)
         {
             PnIpadTop.SetActive(false);
             PnIpadBot.SetActive(false);
@@ -660,11 +660,11 @@ public class UIGameController : MonoBehaviour
                 _TweenPosTypeShop[5].GetComponent<TweenPosition>().to = new Vector3(-251, -440, 0);
             }
         }
-        else if (screenSize < 2f && screenSize >= 1.8f)
+        else if (aspectRatio < 2f && aspectRatio >= 1.8f)
         {
 
         }
-        else if (screenSize >= 2)
+        else if (aspectRatio >= 2)
         {
             PnIpadTop.SetActive(false);
             PnIpadBot.SetActive(false);

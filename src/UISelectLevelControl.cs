@@ -97,7 +97,7 @@ public class UISelectLevelControl : MonoBehaviour
             _Btn.SetActive(true);
         }
 
-        int i3 = StorageLocal.Instance.GetAllmapisOvered(Maps.Length);
+        int allMapsOvered = StorageLocal.Instance.GetAllmapisOvered(Maps.Length);
 
         if(iskillermode)
         {

@@ -123,10 +123,10 @@ public class UIStartScreen : MonoBehaviour {
     {
         // Players marked as having done the tutorial go straight to the parkour level list; the
         // rest load the Tutorial scene.
-        bool YES = StorageLocal.Instance.isPlayedBefore();
+        bool playedBefore = StorageLocal.Instance.isPlayedBefore();
         
 
-        if (YES)
+        if (playedBefore)
         {
             HUDGameControl.instance.SoundBtn_Click();
             HUDGameControl.instance.BGbtn.SetActive(false);

@@ -10,7 +10,7 @@ public class UIToturial_PushiImage : MonoBehaviour {
         _Animator = GetComponent<Animator>();
         _ImagePush = GetComponent<Image>();
 
-        this.RegisterListener(EventID.OnPlayerpressed, OnPlayerPointerUpEvent);
+        this.RegisterListener(EventID.OnPlayerpressed, OnPlayerpressedEvent);
         this.RegisterListener(EventID.OnPlayerClickTichJump, OnPlayerClickTichJumpEvent);
     }
 
@@ -28,7 +28,7 @@ public class UIToturial_PushiImage : MonoBehaviour {
     /// <summary>
     /// Once the player presses, the prompt is emptied and its animation frozen.
     /// </summary>
-    void OnPlayerPointerUpEvent(object obj)
+    void OnPlayerpressedEvent(object obj)
     {
         _ImagePush.fillAmount = 0;
         _Animator.enabled = false;
@@ -42,7 +42,7 @@ public class UIToturial_PushiImage : MonoBehaviour {
 
     private void OnDestroy()
     {
-        this.RemoveEvent(EventID.OnPlayerpressed, OnPlayerPointerUpEvent);
+        this.RemoveEvent(EventID.OnPlayerpressed, OnPlayerpressedEvent);
         this.RemoveEvent(EventID.OnPlayerClickTichJump, OnPlayerClickTichJumpEvent);
     }
 }

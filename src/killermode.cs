@@ -74,16 +74,16 @@ public class killermode : MonoBehaviour
     /// </summary>
     private int returnnumberEnemyLife()
     {
-        int ReNum = 0;
+        int aliveCount = 0;
         ListEnemy = GameObject.FindGameObjectsWithTag("Enemy_stickman");
         foreach (GameObject e in ListEnemy)
         {
             if (!e.GetComponent<Enemy_Stickman>().isdeath)
             {
-                ReNum++;
+                aliveCount++;
             }
         }
-        return ReNum;
+        return aliveCount;
 
     }
     /// <summary>
