@@ -159,7 +159,7 @@ public class Enemy_stickman_component : MonoBehaviour
 
                 // Pushes the root away from the other object. An offset of (1,0) gives a force of
                 // (2000,0).
-                Vector2 vectorForce = (Vector2)(this.gameObject.transform.position - collision.transform.position);
+                Vector2 vectorForce = this.gameObject.transform.position - collision.transform.position;
                 _Enem.gameObject.GetComponent<Rigidbody2D>().AddForce(vectorForce * 2000);
             }
         }
